@@ -1,0 +1,13 @@
+public enum GameMode
+{
+    FreeMode,
+    CareerMode
+}
+
+public enum GameOverState
+{
+	success, 
+	fail, 
+	timeUp, 
+	crashed
+}
