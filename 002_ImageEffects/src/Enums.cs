@@ -9,5 +9,6 @@ public enum GameOverState
 	success, 
 	fail, 
 	timeUp, 
-	crashed
+	crashed,
+	None
 }

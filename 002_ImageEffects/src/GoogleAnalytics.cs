@@ -1,18 +1,5 @@
 using UnityEngine;
 
-public  enum GameAnalytics_Events
-{
-	LevelStarted =0,
-	LevelEnded,
-	VehicleSelected,
-	InAppPurchased
-}
-
-public  enum GameAnalytics_Views
-{
-	Main_Menu,Level_Selection,Mode_Selection,Vehicle_Selection,Game_Play,Game_Over
-}
-
 public class GoogleAnalytics : MonoBehaviour {
 
 	private static GoogleAnalytics _instance;

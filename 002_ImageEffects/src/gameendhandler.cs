@@ -13,7 +13,7 @@ public class gameendhandler : MonoBehaviour {
 	{
 		Time.timeScale = 1f;
 		
-		if(GameVariables.status==GameVariables.gamestatus.won){
+		if(GameVariables.status==GameVariables.gamestatus.levelcomplete){
 
 			if(PlayerPrefs.GetInt("UnLockedLevels")== PlayerPrefs.GetInt("LevelNo")){
 				PlayerPrefs.SetInt("UnLockedLevels",PlayerPrefs.GetInt("UnLockedLevels")+1);
