@@ -194,6 +194,7 @@ public class InAppStore : MonoBehaviour
 		}
 		PlayerPrefs.Save ();
 		Debug.Log ("SOOMLA * ******** * * * *  Successfull Purchase Key: " + pvi.ID);
+		if (OnSuccessfullPurchaseListener != null) OnSuccessfullPurchaseListener (pvi.ID);
 			
 	}
 

@@ -32,8 +32,8 @@ public class JeepFiring : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// hit is only refreshed when the ray strikes something. OnFire and the coroutines read it
-		// later, after their delay, so they see the aim of that later frame.
+		// hit is only refreshed when the ray strikes something. OnFire hands the coroutines the hit
+		// taken at the shot, so a later aim does not change what they act on.
 		if (Physics.Raycast (spooner.transform.position, spooner.transform.forward, out hit,Mathf.Infinity)) {
 			if (hit.collider.tag == "Enemy") {
 				crossair.GetComponent<SpriteRenderer> ().sprite = red;
@@ -65,7 +65,7 @@ public class JeepFiring : MonoBehaviour
 				// Each enemy hit takes 50 health, applied at once from the ray. The projectile
 				// below is only visual.
 				hit.collider.GetComponent<EnemyHealth> ().Health -= 50;
-				StartCoroutine (blood (0.4f)); 	
+				StartCoroutine (blood (0.4f, hit)); 	
 				GameVariables.bulletehits++;
 			}
 			if (hit.collider.tag == "civilian") {
@@ -74,13 +74,13 @@ public class JeepFiring : MonoBehaviour
 					hit.collider.gameObject.GetComponent<hoMove> ().Pause ();
 				}
 
-				StartCoroutine (civilblood (0.4f));
+				StartCoroutine (civilblood (0.4f, hit));
 			}
 			
 		}
 	}
 
-	IEnumerator  civilblood(float t)
+	IEnumerator  civilblood(float t, RaycastHit hit)
 	{
 		yield return new WaitForSeconds (t);
 		hit.collider.gameObject.GetComponent<Animator> ().SetTrigger ("death"); 
@@ -90,7 +90,7 @@ public class JeepFiring : MonoBehaviour
 		GameObject.Find ("Rider Controller Humanoid").GetComponent<Health> ().health -= 10;
 
 	}
-	IEnumerator blood(float t)
+	IEnumerator blood(float t, RaycastHit hit)
 	{
 		yield return new WaitForSeconds (t);
 		Destroy(Instantiate (GameObject.Find ("impactFlesh"), hit.point, hit.transform.rotation),1.5f);

@@ -27,6 +27,7 @@ public class UIButtonHelper : MonoBehaviour
 
     public void feedBack()
     {
+        AGameUtils.SendFeedbackMail();
     }
 
     public void Load_Level(int load_level)
@@ -38,11 +39,13 @@ public class UIButtonHelper : MonoBehaviour
     public void More_Apps()
     {
         Debug.Log("[UIButtonHelper]           More_Apps");
+        AGameUtils.moreAppsLink();
     }
 
     public void RateUs()
     {
         Debug.Log("[UIButtonHelper]           RateUs");
+        AGameUtils.rateUsLink();
     }
 
     public void Rate_Us(GameObject Rate_us_dialogue, GameObject GameOver_Dilogue)
@@ -73,13 +76,13 @@ public class UIButtonHelper : MonoBehaviour
         Debug.Log("[UIButtonHelper]           LoadNext_Level");
         // The level number wraps after 10 (10 -> 1, 4 -> 5). The scene that loads is the build
         // index passed in, not the level number.
-        if (GameManager.instance.LevelNumber == 10)
+        if (PlayerPrefs.GetInt("LevelNo") == 10)
         {
-            GameManager.instance.LevelNumber = 1;
+            PlayerPrefs.SetInt("LevelNo", 1);
         }
         else
         {
-            GameManager.instance.LevelNumber++;
+            PlayerPrefs.SetInt("LevelNo", PlayerPrefs.GetInt("LevelNo") + 1);
         }
 
         Application.LoadLevel(load_level);
@@ -94,6 +97,8 @@ public class UIButtonHelper : MonoBehaviour
     public void Restart_Level(GameObject next)
     {
         Debug.Log("[UIButtonHelper]           Restart_Level");
+        next.SetActive(true);
+        Application.LoadLevel(Application.loadedLevelName);
     }
 
     public void SetActive_True(GameObject obj)

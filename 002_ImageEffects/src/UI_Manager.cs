@@ -19,6 +19,7 @@ public class UI_Manager : MonoBehaviour {
 	public void MoreApps()
 	{
 		Debug.Log("more Apps button");
+		AGameUtils.moreAppsLink();
 	}
 
 	public void CareerMode()
