@@ -31,26 +31,21 @@ public static class Program
 	}
 
 	/// <summary>One command, then one frame; a key is released on a second frame. After a load, the
-	/// new scene's first frame runs too, so that what follows sees it started.</summary>
+	/// new scene's first frame runs too (releasing the key), so that what follows sees it started.</summary>
 	public static void Command(string line)
 	{
 		var words = Regex.Matches(line, "\"([^\"]*)\"|\\S+").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
 		if (words.Length == 0) return;
 		try { Do(words); }
 		catch (Exception e) { Engine.LogException(e is TargetInvocationException ? e.InnerException : e); }
-		Frame();
+		bool loaded = Engine.Frame();
+		bool pressed = Input.held.Count > 0;
 		Input.touches.Clear();
-		if (Input.held.Count == 0) return;
 		Input.up.UnionWith(Input.held);
 		Input.down.Clear();
 		Input.held.Clear();
-		Frame();
+		if ((loaded || pressed) && Engine.Frame()) Engine.Frame();
 		Input.up.Clear();
-	}
-
-	static void Frame()
-	{
-		if (Engine.Frame()) Engine.Frame();
 	}
 
 	static void Do(string[] w)

@@ -27,8 +27,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (var g in Objects) g.destroyed = true;
-			Objects.Clear();
+			foreach (var g in Objects.ToList()) DestroyNow(g);
 			routines.Clear();
 			destroys.Clear();
 			pendingLoad = -1;

@@ -37,11 +37,14 @@ public abstract class Play : IDisposable
 		foreach (var command in commands) Program.Command(command);
 	}
 
-	/// <summary>Launches with all levels unlocked and plays up to the first frame of level n.</summary>
-	protected void PlayLevel(int n, params string[] prefLines)
+	/// <summary>Launches with all levels unlocked and plays up to the first frame of level n with the
+	/// given character (0-4).</summary>
+	protected void PlayLevel(int n, int character = 0, params string[] prefLines)
 	{
-		Launch(prefLines.Append("int UnLockedLevels=10").ToArray());
-		Do("click mainMenu Play", "click CameraSwitcher1 PlayButton", "click UI_LevelManager_Templete3 selectLevel Level" + n, "click UI_LevelManager_Templete3 OnSelect", "click carselection LoadLevel 4");
+		Launch(prefLines.Prepend("int UnLockedLevels=10").ToArray());
+		Do("click mainMenu Play");
+		for (int i = 0; i < character; i++) Do("click CameraSwitcher1 SwitchRight");
+		Do("click CameraSwitcher1 PlayButton", "click UI_LevelManager_Templete3 selectLevel Level" + n, "click UI_LevelManager_Templete3 OnSelect", "click carselection LoadLevel 4");
 	}
 
 	/// <summary>Shoots until n enemies have died (two pistol shots each).</summary>
@@ -51,10 +54,18 @@ public abstract class Play : IDisposable
 		Do("wait 0.6");
 	}
 
+	/// <summary>Enemies 1-n drop to 0 health, as after their second hit.</summary>
+	protected void Down(int n)
+	{
+		for (int i = 1; i <= n; i++) Get<EnemyHealth>("Enemy" + i).Health = 0;
+		Do("wait 0.1");
+	}
+
 	protected static GameObject Obj(string name) { return Engine.Find(name, true); }
 	protected static T Get<T>(string name) where T : class { return Obj(name).GetComponent<T>(); }
 	protected static bool Active(string name) { return Obj(name).activeInHierarchy; }
 	protected static string Text(string name) { return Get<UnityEngine.UI.Text>(name).text; }
+	protected static bool Locked(string button) { return Obj(button).transform.GetChild(0).gameObject.activeSelf; }
 	protected string Output { get { return output.ToString(); } }
 	protected int Count(string line)
 	{
