@@ -25,7 +25,7 @@ public static class Program
 		Engine.BuildList = Scenes.BuildList;
 		Engine.BuildScene = Scenes.Build;
 		AGameUtils.initAnalytics();
-		var manager = GameManager.instance;
+		GameManager manager = GameManager.instance;
 		Engine.Load(0);
 		Engine.Frame();
 	}
