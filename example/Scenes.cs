@@ -203,7 +203,6 @@ public static class Scenes
 			return art;
 		}
 		if (typeof(MonoBehaviour).IsAssignableFrom(type)) return Object.FindObjectOfType(type);
-		if (type == typeof(Object)) return null;
 		var g = Blank(name, kind);
 		return type == typeof(GameObject) ? g : g.GetComponent(type) ?? g.AddComponent(type);
 	}

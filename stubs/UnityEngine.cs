@@ -237,11 +237,10 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 1920; } }
 		public static int height { get { return 1080; } }
 	}
 
-	public enum KeyCode { None, Escape, UpArrow, Space, RightShift, F, M, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9 }
+	public enum KeyCode { Escape, UpArrow, Space, RightShift, F, M, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9 }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 

@@ -7,7 +7,7 @@ public class Calls : Play
 	public void J19_Ads()
 	{
 		Launch();
-		MoPubAds.initBanner("other", MoPubAdPosition.BottomCenter);
+		MoPubAds.initBanner("other", MoPubAdPosition.TopLeft);
 		MoPubAds.hideBanner(true);
 		MoPubAds.setBannerKeywords("western");
 		MoPubAds.destroyAd("7");
