@@ -25,7 +25,7 @@ public abstract class Play : IDisposable
 		Soomla.Market.Answer = null;
 	}
 
-	/// <summary>Launches with these prefs ("int coin=300", "string Truck=char01agent") and runs the commands.</summary>
+	/// <summary>Launches the start with these prefs ("int coin=300", "string Truck=char01agent").</summary>
 	protected void Launch(params string[] prefLines)
 	{
 		File.WriteAllLines(prefs, prefLines);
