@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -30,7 +31,7 @@ public class Rules : Play
 		Do("key 5");
 		Assert.Equal(bonus, Text("score"));
 		Assert.Equal(next, Active("nextbutton"));
-		Assert.Equal(level + 1, PlayerPrefs.GetInt("UnLockedLevels"));
+		Assert.Equal(Math.Min(level + 1, 10), PlayerPrefs.GetInt("UnLockedLevels"));
 	}
 
 	[Fact]

@@ -15,7 +15,7 @@ public class gameendhandler : MonoBehaviour {
 		
 		if(GameVariables.status==GameVariables.gamestatus.levelcomplete){
 
-			if(PlayerPrefs.GetInt("UnLockedLevels")== PlayerPrefs.GetInt("LevelNo")){
+			if(PlayerPrefs.GetInt("UnLockedLevels")== PlayerPrefs.GetInt("LevelNo") && PlayerPrefs.GetInt("LevelNo")!=10){
 				PlayerPrefs.SetInt("UnLockedLevels",PlayerPrefs.GetInt("UnLockedLevels")+1);
 			}
 
