@@ -16,6 +16,7 @@ public static class Program
 		Launch(args.Length > 0 ? args[0] : "playerprefs.txt");
 		string line;
 		while (!Engine.Quit && (line = Console.ReadLine()) != null) Command(line);
+		PlayerPrefs.Save();
 	}
 
 	public static void Launch(string prefsFile)
@@ -68,10 +69,12 @@ public static class Program
 				dropdown.onValueChanged(dropdown.value);
 				break;
 			case "collide":
+				if (!Touching(Find(w[1]), Find(w[2]))) break;
 				Find(w[1]).SendMessage("OnCollisionEnter", new Collision(Find(w[2])));
 				Find(w[2]).SendMessage("OnCollisionEnter", new Collision(Find(w[1])));
 				break;
 			case "trigger":
+				if (!Touching(Find(w[1]), Find(w[2]))) break;
 				Find(w[1]).SendMessage("OnTriggerEnter", Find(w[2]).GetComponent<Collider>());
 				Find(w[2]).SendMessage("OnTriggerEnter", Find(w[1]).GetComponent<Collider>());
 				break;
@@ -99,6 +102,12 @@ public static class Program
 		var g = Engine.Find(name, true);
 		if (g == null) throw new ArgumentException("no object named " + name);
 		return g;
+	}
+
+	/// <summary>The physics reports contacts only between active objects whose colliders are on.</summary>
+	static bool Touching(params GameObject[] objects)
+	{
+		return objects.All(g => g.activeInHierarchy && g.GetComponent<Collider>() != null && g.GetComponent<Collider>().enabled);
 	}
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

@@ -68,9 +68,10 @@ public static class Scenes
 	{
 		var switcher = Blank("CameraSwitcher1").With(typeof(CameraSwitcher1)).GetComponent<CameraSwitcher1>();
 		switcher.cars = new[] { "HorseRider Controller Humanoid", "char01agent", "char02agent", "char03agent", "char04agent" }.Select(Blank).ToArray();
-		Blank("InAppStore").With(typeof(InAppStore));
+		var store = Blank("InAppStore").With(typeof(InAppStore)).GetComponent<InAppStore>();
 		Blank("InAppTestingScript").With(typeof(InAppTestingScript));
 		Fill(switcher.gameObject);
+		store.prices = switcher.prices.Skip(1).ToArray();
 		for (int i = 1; i < 5; i++)
 		{
 			switcher.cars[i].SetActive(false);
@@ -115,15 +116,6 @@ public static class Scenes
 		Blank("Horse").With(typeof(BoxCollider)).Put("Horse", 3, 0, 2);
 		Blank("freelookcamera").With(typeof(SmoothFollow));
 		player.GetComponent<JeepFiring>().BulletePrefab = Prefab("PlayerBullet", "Untagged", typeof(PlayerBulleteCollision));
-		var enemyBullet = Prefab("EnemyBullet", "EnemyBullete", typeof(EnemyBulletCollision));
-		for (int i = 1; i <= 12; i++)
-		{
-			var enemy = Blank("Enemy" + i).With(typeof(EnemyHealth), typeof(EnemyFiring), typeof(hoMove), typeof(BoxCollider)).Put("Enemy", 0, 1.5f, 8 + 2 * i);
-			New("Map_spot", enemy.transform);
-			var firing = enemy.GetComponent<EnemyFiring>();
-			firing.spooner = New("spooner", enemy.transform).Put("Untagged", 0, 1.5f, 8 + 2 * i);
-			firing.Bulleteprefab = enemyBullet;
-		}
 		Blank("civilian").With(typeof(citizenWalk), typeof(hoMove), typeof(BoxCollider)).Put("civilian", 5, 1.5f, 8.66f);
 		New("Flame", Blank("Drum").With(typeof(BoxCollider)).Put("Drum", -5, 1.5f, 8.66f).transform, true);
 		Blank("walker").With(typeof(walking_animation));
@@ -139,6 +131,10 @@ public static class Scenes
 		for (int i = 0; i < 10; i++) mission.points[i].Put("Untagged", 2 * i, 0, 0);
 		for (int i = 0; i < 6; i++) mission.Horsepoints[i].Put("Untagged", 2 * i, 0, -5);
 		foreach (var spot in mission.DestinationSpots) spot.With(typeof(DestinationSpot), typeof(BoxCollider));
+		var enemyBullet = Prefab("EnemyBullet", "EnemyBullete", typeof(EnemyBulletCollision));
+		for (int level = 1; level <= 10; level++)
+			for (int i = 1; i <= GameVariables.objective_ref[level]; i++)
+				Enemy(i, level == 10 && i > GameVariables.Level10 ? mission.Level10 : mission.Levels[level - 1], enemyBullet);
 	}
 
 	static void GameEnd()
@@ -155,6 +151,16 @@ public static class Scenes
 	{
 		var row = New(prefix + "Levels");
 		return Enumerable.Range(1, 10).Select(i => { var b = New(prefix + "Level" + i, row.transform); New("lock", b.transform); return b; }).ToArray();
+	}
+
+	/// <summary>Enemy i of a level, inside that level's section, 8 + 2i ahead of the aim.</summary>
+	static void Enemy(int i, GameObject section, GameObject bullet)
+	{
+		var enemy = New("Enemy" + i, section.transform).With(typeof(EnemyHealth), typeof(EnemyFiring), typeof(hoMove), typeof(BoxCollider)).Put("Enemy", 0, 1.5f, 8 + 2 * i);
+		New("Map_spot", enemy.transform);
+		var firing = enemy.GetComponent<EnemyFiring>();
+		firing.spooner = New("spooner", enemy.transform).Put("Untagged", 0, 1.5f, 8 + 2 * i);
+		firing.Bulleteprefab = bullet;
 	}
 
 	static GameObject[] Friends(string name)

@@ -51,14 +51,16 @@ namespace UnityEngine
 			foreach (var mb in Behaviours()) Call(mb, "OnLevelWasLoaded", index);
 		}
 
-		/// <summary>One frame: all Starts due, then Updates, then coroutines, then the frame's end
-		/// (due Destroys, a requested load). True when it loaded a scene.</summary>
+		/// <summary>One frame: all Starts due (also of what a Start switched on), then Updates, then
+		/// coroutines, then the frame's end (due Destroys, a requested load). True when it loaded a scene.</summary>
 		public static bool Frame()
 		{
 			time += Time.timeScale / 30.0;
+			List<MonoBehaviour> due;
+			while ((due = Behaviours().Where(mb => mb && !mb.started && mb.enabled).ToList()).Count > 0)
+				foreach (var mb in due)
+					if (mb && !mb.started && mb.enabled && mb.gameObject.activeInHierarchy) { mb.started = true; Call(mb, "Start"); }
 			var live = Behaviours();
-			foreach (var mb in live)
-				if (mb && !mb.started && mb.enabled && mb.gameObject.activeInHierarchy) { mb.started = true; Call(mb, "Start"); }
 			foreach (var mb in live)
 				if (mb && mb.started && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "Update");
 			foreach (var r in routines.ToList())

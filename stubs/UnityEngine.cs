@@ -71,6 +71,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value)
 		{
+			if (!activeInHierarchy) return;
 			foreach (var mb in components.OfType<MonoBehaviour>().ToList()) Engine.Call(mb, methodName, value);
 		}
 
@@ -303,7 +304,7 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { Engine.RequestLoad(Array.IndexOf(Engine.BuildList, name), name); }
 		public static void LoadLevel(int index) { Engine.RequestLoad(index, "#" + index); }
 		public static void OpenURL(string url) { Debug.Log("phone: opens " + url); }
-		public static void Quit() { Debug.Log("phone: the game closes"); Engine.Quit = true; }
+		public static void Quit() { Debug.Log("phone: the game closes"); PlayerPrefs.Save(); Engine.Quit = true; }
 	}
 
 	/// <summary>The Android bridge: logs each call it would make on the phone.</summary>

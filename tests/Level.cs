@@ -62,12 +62,12 @@ public class Level : Play
 	{
 		PlayLevel(1);
 		Assert.Contains("Enemy1: stops walking", Output);
-		Assert.Equal(true, Get<Animator>("Enemy12").parameters["pistalshoot"]);
+		Assert.Equal(true, Get<Animator>("Enemy6").parameters["pistalshoot"]);
 		var bullet = Obj("EnemyBullet(Clone)");
 		Assert.True(bullet.GetComponent<Rigidbody>().force.z < 0);
 		int shots = Count("audio: Terrain");
 		Do("wait 1.1");
-		Assert.Equal(shots + 12, Count("audio: Terrain"));
+		Assert.Equal(shots + 6, Count("audio: Terrain"));
 		Do("collide EnemyBullet(Clone) " + Player);
 		Assert.Equal(94, Get<Health>("Rider Controller Humanoid").health);
 
@@ -91,11 +91,13 @@ public class Level : Play
 		Assert.Equal("gameend", Application.loadedLevelName);
 		Assert.Equal(GameVariables.gamestatus.levelcomplete, GameVariables.status);
 
-		PlayLevel(4);
-		Down(7);
-		Assert.True(Active("DestinationSpots0"));
+		PlayLevel(6);
+		Do("trigger Horse DestinationSpots1");
+		Kill(6);
+		Assert.Equal("5/5", Text("killed"));
+		Assert.True(Active("DestinationSpots1"));
 		Assert.Equal("GamePlay", Application.loadedLevelName);
-		Do("trigger Horse DestinationSpots0");
+		Do("trigger Horse DestinationSpots1");
 		Assert.Equal("gameend", Application.loadedLevelName);
 
 		PlayLevel(2);
@@ -115,9 +117,9 @@ public class Level : Play
 
 		PlayLevel(10);
 		Down(3);
-		Assert.False(Active("Level10"));
+		Assert.False(Active("Level10") || Active("Enemy5"));
 		Down(4);
-		Assert.True(Active("Level10") && Active("level10Animation"));
+		Assert.True(Active("Level10") && Active("level10Animation") && Active("Enemy11"));
 	}
 
 	[Fact]
@@ -206,6 +208,8 @@ public class Level : Play
 		Assert.False(Get<BoxCollider>("civilian").enabled);
 		Assert.Equal(90, Get<Health>("Rider Controller Humanoid").health);
 		Assert.Null(Obj("PlayerBullet(Clone)"));
+		Do("wait 0.3", "click " + Player + " OnFire_rifel", "collide PlayerBullet(Clone) civilian");
+		Assert.Equal(90, Get<Health>("Rider Controller Humanoid").health);
 		Do("wait 0.3", "click " + Player + " OnFire_rifel", "collide PlayerBullet(Clone) Drum");
 		Assert.True(Obj("Drum").transform.FindChild("Flame").gameObject.activeSelf);
 		Assert.False(Get<BoxCollider>("Drum").enabled);

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Soomla;
 using UnityEngine;
@@ -66,6 +67,8 @@ public class Menus : Play
 		Assert.False(Active("fail") || Active("upgradebutton") || Active("buybutton"));
 		Assert.All(new[] { "char01agent", "char02agent", "char03agent", "char04agent" }, c => Assert.Equal("unlocked", PlayerPrefs.GetString(c)));
 		Assert.All(Enumerable.Range(0, 4), i => Assert.False(Active("Locks" + i)));
+		Do("click CameraSwitcher1 BackButton", "key Escape", "click mainMenu OnYes");
+		Assert.Contains("string char04agent=unlocked", File.ReadAllLines(prefs));
 	}
 
 	[Fact]
@@ -85,6 +88,8 @@ public class Menus : Play
 		Market.Answer = item => true;
 		Do("click CameraSwitcher1 SwitchRight", "click CameraSwitcher1 OnUnlockNow");
 		Assert.Equal("char01agent", heard);
+		Assert.Equal("0", Text("prices1"));
+		Assert.NotEqual("0", Text("prices0"));
 		Assert.Equal("unlocked", PlayerPrefs.GetString("char01agent"));
 		Assert.False(Active("Locks0"));
 		Do("click InAppStore purchaseInApp cowboy_coins3000");

@@ -12,7 +12,7 @@ using Xunit;
 public abstract class Play : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
-	readonly string prefs = Path.GetTempFileName();
+	protected readonly string prefs = Path.GetTempFileName();
 
 	protected Play()
 	{

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -69,6 +70,15 @@ public class Rules : Play
 		Assert.False(Active("bulletes0"));
 		Do("click UIManager OnResume", "wait 0.6");
 		Assert.True(Active("bulletes0"));
+	}
+
+	[Fact]
+	public void Start_WritesThePrefsWhenTheInputEnds()
+	{
+		File.WriteAllLines(prefs, new[] { "int coin=1000" });
+		Console.SetIn(new StringReader("click mainMenu Play\nclick CameraSwitcher1 SwitchRight\nclick CameraSwitcher1 OnBuy\n"));
+		Program.Main(new[] { prefs });
+		Assert.Contains("string char01agent=unlocked", File.ReadAllLines(prefs));
 	}
 
 	[Fact]
