@@ -32,7 +32,7 @@ public class JeepFiring : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// hit is only refreshed when the ray strikes something. OnFire hands the coroutines the hit
+		// Each frame's ray sets hit, empty after a miss. OnFire hands the coroutines the hit
 		// taken at the shot, so a later aim does not change what they act on.
 		if (Physics.Raycast (spooner.transform.position, spooner.transform.forward, out hit,Mathf.Infinity)) {
 			if (hit.collider.tag == "Enemy") {
