@@ -49,6 +49,9 @@ public class Calls : Play
 		Assert.Contains("Logging Event: VehicleSelected", Output);
 		AGameUtils.LogAnalyticEvent("LevelWon");
 		Assert.Contains("flurry: event LevelWon", Output);
+		Engine.Reset();
+		GoogleAnalytics.instance.SendEvent(GameAnalytics_Events.LevelEnded);
+		Assert.True(Obj("_googleAnalytics"));
 	}
 
 	[Fact]

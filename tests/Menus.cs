@@ -155,6 +155,8 @@ public class Menus : Play
 		Assert.Equal("GamePlay", Application.loadedLevelName);
 		Do("click UIManager OnHome", "key 8", "click UI_LevelManager_Templete2 OnBack");
 		Assert.Equal("charecterselection", Application.loadedLevelName);
+		Do("click CameraSwitcher1 PlayButton", "click UI_LevelManager_Templete1 OnBack");
+		Assert.Equal("charecterselection", Application.loadedLevelName);
 	}
 
 	[Fact]

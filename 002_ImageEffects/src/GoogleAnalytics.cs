@@ -23,7 +23,6 @@ public class GoogleAnalytics : MonoBehaviour {
 					GameObject go = new GameObject( "_googleAnalytics" );
 					DontDestroyOnLoad( go );
 					_instance = go.AddComponent<GoogleAnalytics>( );
-					_instance.Instantiate();
 					
 				}
 			}		

@@ -61,6 +61,8 @@ public class JeepFiring : MonoBehaviour
 			Spark.SetActive (true);
 			StartCoroutine (Waitforspark (0.3f));
 			isfire = false;
+			if (hit.collider == null)
+				return;
 			if (hit.collider.tag == "Enemy") {
 				// Each enemy hit takes 50 health, applied at once from the ray. The projectile
 				// below is only visual.
@@ -85,7 +87,7 @@ public class JeepFiring : MonoBehaviour
 		yield return new WaitForSeconds (t);
 		hit.collider.gameObject.GetComponent<Animator> ().SetTrigger ("death"); 
 		hit.collider.gameObject.GetComponent<BoxCollider> ().enabled=false;
-		Destroy (Instantiate (GameObject.Find ("impactFlesh"), gameObject.transform.position, gameObject.transform.rotation),1.5f);
+		Destroy (Instantiate (GameObject.Find ("impactFlesh"), hit.point, hit.transform.rotation),1.5f);
 		// Shooting a civilian costs the player 10 health.
 		GameObject.Find ("Rider Controller Humanoid").GetComponent<Health> ().health -= 10;
 

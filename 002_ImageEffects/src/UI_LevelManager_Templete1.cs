@@ -64,7 +64,7 @@ public class UI_LevelManager_Templete1 : MonoBehaviour
     public void OnBack()
     {
         Debug.Log("on Back is called");
-        Application.LoadLevel("GamePlay");
+        Application.LoadLevel("charecterselection");
     }
 
     public void OnPlay()
