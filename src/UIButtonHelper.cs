@@ -76,7 +76,7 @@ public class UIButtonHelper : MonoBehaviour
         Debug.Log("[UIButtonHelper]           LoadNext_Level");
         // The level number wraps after 10 (10 -> 1, 4 -> 5). The scene that loads is the build
         // index passed in, not the level number.
-        if (PlayerPrefs.GetInt("LevelNo") == 10)
+        if (PlayerPrefs.GetInt("LevelNo") == GameConfigurations.TotalLevels)
         {
             PlayerPrefs.SetInt("LevelNo", 1);
         }

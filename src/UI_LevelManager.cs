@@ -13,7 +13,7 @@ public class UI_LevelManager_Templete2 : MonoBehaviour {
 		PlayerPrefs.SetInt("LevelNo",1);
 		if(PlayerPrefs.GetInt("UnLockedLevels") == 0)
 		{
-			PlayerPrefs.SetInt("UnLockedLevels",1);
+			PlayerPrefs.SetInt("UnLockedLevels",GameConfigurations.UnlockedLevelsAtStart);
 			
 		}
 		if(PlayerPrefs.GetInt("UnLockedLevels") >= PlayerPrefs.GetInt("LevelNo"))
@@ -26,7 +26,7 @@ public class UI_LevelManager_Templete2 : MonoBehaviour {
 
 	public void OnForward()
 	{
-		if(PlayerPrefs.GetInt("LevelNo")<10)
+		if(PlayerPrefs.GetInt("LevelNo")<GameConfigurations.TotalLevels)
 		{
 			PlayerPrefs.SetInt("LevelNo",PlayerPrefs.GetInt("LevelNo")+1);
 			temp=PlayerPrefs.GetInt("LevelNo")-1;
@@ -115,7 +115,7 @@ public class UI_LevelManager_Templete3 : MonoBehaviour {
 		PlayerPrefs.SetInt("LevelNo",1);
 		if(PlayerPrefs.GetInt("UnLockedLevels") == 0)
 		{
-			PlayerPrefs.SetInt("UnLockedLevels",1);
+			PlayerPrefs.SetInt("UnLockedLevels",GameConfigurations.UnlockedLevelsAtStart);
 			
 		}
 		

@@ -22,7 +22,7 @@ public class UI_LevelManager_Templete1 : MonoBehaviour
         PlayerPrefs.SetInt("LevelNo", 1);
         if (PlayerPrefs.GetInt("UnLockedLevels") == 0)
         {
-            PlayerPrefs.SetInt("UnLockedLevels", 1);
+            PlayerPrefs.SetInt("UnLockedLevels", GameConfigurations.UnlockedLevelsAtStart);
         }
         Debug.Log("Unlocked level are :" + PlayerPrefs.GetInt("UnLockedLevels"));
         if (PlayerPrefs.GetInt("LevelNo") <= PlayerPrefs.GetInt("UnLockedLevels"))

@@ -15,7 +15,7 @@ public class gameendhandler : MonoBehaviour {
 		
 		if(GameVariables.status==GameVariables.gamestatus.levelcomplete){
 
-			if(PlayerPrefs.GetInt("UnLockedLevels")== PlayerPrefs.GetInt("LevelNo") && PlayerPrefs.GetInt("LevelNo")!=10){
+			if(PlayerPrefs.GetInt("UnLockedLevels")== PlayerPrefs.GetInt("LevelNo") && PlayerPrefs.GetInt("LevelNo")!=GameConfigurations.TotalLevels){
 				PlayerPrefs.SetInt("UnLockedLevels",PlayerPrefs.GetInt("UnLockedLevels")+1);
 			}
 
@@ -27,7 +27,7 @@ public class gameendhandler : MonoBehaviour {
 				GameVariables.gamecompletecounter = 0;
 			}
 
-			if(PlayerPrefs.GetInt("LevelNo")!=10){
+			if(PlayerPrefs.GetInt("LevelNo")!=GameConfigurations.TotalLevels){
 				nextbutton.SetActive(true);
 			}
 
