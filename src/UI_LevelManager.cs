@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 public class UI_LevelManager_Templete2 : MonoBehaviour {
 
-	int temp;
 	public GameObject lockedDialog;
 	public GameObject Level_Image_Display;
 	public Sprite[] NormalImages;
@@ -29,8 +28,7 @@ public class UI_LevelManager_Templete2 : MonoBehaviour {
 		if(PlayerPrefs.GetInt("LevelNo")<GameConfigurations.TotalLevels)
 		{
 			PlayerPrefs.SetInt("LevelNo",PlayerPrefs.GetInt("LevelNo")+1);
-			temp=PlayerPrefs.GetInt("LevelNo")-1;
-			Level_Image_Display.GetComponent<Image>().sprite = NormalImages[temp];
+			Level_Image_Display.GetComponent<Image>().sprite = NormalImages[PlayerPrefs.GetInt("LevelNo")-1];
 			LevelLock();
 		}
 
@@ -41,8 +39,7 @@ public class UI_LevelManager_Templete2 : MonoBehaviour {
 		if(PlayerPrefs.GetInt("LevelNo")>1)
 		{
 			PlayerPrefs.SetInt("LevelNo",PlayerPrefs.GetInt("LevelNo")-1);
-			temp=PlayerPrefs.GetInt("LevelNo")-1;
-			Level_Image_Display.GetComponent<Image>().sprite = NormalImages[temp];
+			Level_Image_Display.GetComponent<Image>().sprite = NormalImages[PlayerPrefs.GetInt("LevelNo")-1];
 			LevelLock();
 		}
 	}
@@ -95,7 +92,7 @@ public class UI_LevelManager_Templete3 : MonoBehaviour {
 	
 	
 	public GameObject[] levelNumbers;
-	private int temp=1;
+	private int selectedLevel=1;
 	
 	string[] obj_Text = new string[]{
 		"Hello This is level one objectives",
@@ -132,16 +129,16 @@ public class UI_LevelManager_Templete3 : MonoBehaviour {
 
 		GetComponent<AudioSource>().Play ();
 
-		temp = clickedLevel.transform.GetSiblingIndex () + 1;
+		selectedLevel = clickedLevel.transform.GetSiblingIndex () + 1;
 		foreach (GameObject go in popUps) {
 			go.SetActive (false);
 		}
-		PlayerPrefs.SetInt("LevelNo", temp);
+		PlayerPrefs.SetInt("LevelNo", selectedLevel);
 		Level_Obj_Text.GetComponent<Text>().text = obj_Text[clickedLevel.transform.GetSiblingIndex ()];
 		
-		if(temp<=PlayerPrefs.GetInt("UnLockedLevels")){
+		if(selectedLevel<=PlayerPrefs.GetInt("UnLockedLevels")){
 
-			popUps[temp-1].SetActive(true);
+			popUps[selectedLevel-1].SetActive(true);
 			clickedLevel.rectTransform.GetChild(0).gameObject.SetActive(false);
 			Level_Image_Display.transform.GetChild(0).gameObject.SetActive(false);
 
@@ -154,7 +151,7 @@ public class UI_LevelManager_Templete3 : MonoBehaviour {
 	}
 	public void OnSelect(){
 		GetComponent<AudioSource>().Play ();
-		if(!levelNumbers[temp-1].transform.GetChild(0).transform.gameObject.activeSelf)
+		if(!levelNumbers[selectedLevel-1].transform.GetChild(0).transform.gameObject.activeSelf)
 			Application.LoadLevel("summery");
 		
 		else
