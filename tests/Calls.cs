@@ -4,7 +4,7 @@ using Xunit;
 public class Calls : Play
 {
 	[Fact]
-	public void J19_Ads()
+	public void Ads()
 	{
 		Launch();
 		MoPubAds.initBanner("other", MoPubAdPosition.TopLeft);
@@ -33,7 +33,7 @@ public class Calls : Play
 	}
 
 	[Fact]
-	public void J20_Analytics()
+	public void Analytics()
 	{
 		Launch();
 		Assert.Contains("flurry: session started with YOUR_FLURRY_API_KEY", Output);
@@ -55,7 +55,7 @@ public class Calls : Play
 	}
 
 	[Fact]
-	public void J21_TemplateMenus()
+	public void TemplateMenus()
 	{
 		Launch();
 		Do("key 7", "click UIButtonHelper Load_Level 6", "click UI_Manager FreeDriveMode");
@@ -73,7 +73,7 @@ public class Calls : Play
 	}
 
 	[Fact]
-	public void J22_ButtonHelpers()
+	public void ButtonHelpers()
 	{
 		Launch("int LevelNo=4");
 		Do("key 7");
@@ -106,7 +106,7 @@ public class Calls : Play
 	}
 
 	[Fact]
-	public void J23_GameManager()
+	public void GameManagerAcrossScenes()
 	{
 		Launch("int gamecountkey=4");
 		var manager = GameManager.instance;
@@ -122,7 +122,7 @@ public class Calls : Play
 	}
 
 	[Fact]
-	public void J24_GameConstants()
+	public void GameConstantFlags()
 	{
 		Launch("int removeads=1", "int unlocked=1");
 		GameConstants.isGameOver = GameConstants.isCrashed = GameConstants.isGamePaused = GameConstants.isMissionFailed = true;
@@ -139,7 +139,7 @@ public class Calls : Play
 	}
 
 	[Fact]
-	public void J25_DebugKeys()
+	public void DebugKeys()
 	{
 		string[] keys = { "0", "9", "8", "7", "6", "5" };
 		for (int i = 0; i < keys.Length; i++)

@@ -9,7 +9,7 @@ public class Level : Play
 	const string Player = "\"Rider Controller Humanoid\"";
 
 	[Fact]
-	public void J8_LevelSetup()
+	public void LevelSetup()
 	{
 		PlayLevel(3, 2, "string char02agent=unlocked");
 		Assert.True(Active("objectives2") && Active("Levels2"));
@@ -26,7 +26,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J9_Shooting()
+	public void Shooting()
 	{
 		PlayLevel(1);
 		Do("click UIManager OnSwitchWeapon", "click UIManager OnFire", "click " + Player + " OnFire");
@@ -58,7 +58,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J10_Enemies()
+	public void Enemies()
 	{
 		PlayLevel(1);
 		Assert.Contains("Enemy1: stops walking", Output);
@@ -84,7 +84,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J11_MissionCompletion()
+	public void MissionCompletion()
 	{
 		PlayLevel(1);
 		Kill(6);
@@ -123,7 +123,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J12_PlayerHealth()
+	public void PlayerHealth()
 	{
 		PlayLevel(1);
 		Do("collide EnemyBullet(Clone) " + Player);
@@ -136,7 +136,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J13_Hud()
+	public void Hud()
 	{
 		PlayLevel(1);
 		Do("click UIManager OnPlay");
@@ -167,7 +167,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J14_Horse()
+	public void Horse()
 	{
 		PlayLevel(2);
 		Do("trigger " + Player + " Horse");
@@ -184,7 +184,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J15_TouchCamera()
+	public void TouchCamera()
 	{
 		PlayLevel(1);
 		Do("touch 960 800 10 5");
@@ -200,7 +200,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J16_Bullets()
+	public void Bullets()
 	{
 		PlayLevel(1);
 		Do("click " + Player + " OnFire_rifel", "collide PlayerBullet(Clone) civilian");
@@ -221,7 +221,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J17_AnimationScripts()
+	public void AnimationScripts()
 	{
 		PlayLevel(1);
 		var animator = Get<Animator>("Rider Controller Humanoid");
@@ -241,7 +241,7 @@ public class Level : Play
 	}
 
 	[Fact]
-	public void J18_GameEnd()
+	public void GameEnd()
 	{
 		PlayLevel(1, 0, "int coin=100", "int UnLockedLevels=1");
 		Kill(6);

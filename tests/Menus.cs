@@ -8,7 +8,7 @@ using Xunit;
 public class Menus : Play
 {
 	[Fact]
-	public void J1_MainMenu()
+	public void MainMenu()
 	{
 		Launch();
 		Assert.Contains("ads: banner YOUR_BANNER_AD_UNIT_ID created at TopLeft", Output);
@@ -27,7 +27,7 @@ public class Menus : Play
 	}
 
 	[Fact]
-	public void J2_CharacterSelection()
+	public void CharacterSelection()
 	{
 		Launch("string char02agent=unlocked");
 		Do("click mainMenu Play", "click CameraSwitcher1 SwitchRight");
@@ -50,7 +50,7 @@ public class Menus : Play
 	}
 
 	[Fact]
-	public void J3_BuyWithCoins()
+	public void BuyWithCoins()
 	{
 		Launch("int coin=1000");
 		Do("click mainMenu Play", "click CameraSwitcher1 SwitchRight", "click CameraSwitcher1 OnBuy");
@@ -72,7 +72,7 @@ public class Menus : Play
 	}
 
 	[Fact]
-	public void J4_InAppPurchase()
+	public void InAppPurchase()
 	{
 		Launch();
 		Do("click mainMenu Play", "click CameraSwitcher1 SwitchRight", "click CameraSwitcher1 OnUnlockNow");
@@ -105,7 +105,7 @@ public class Menus : Play
 	}
 
 	[Fact]
-	public void J5_LevelSelection()
+	public void LevelSelection()
 	{
 		Launch("int coin=250", "int UnLockedLevels=2");
 		Do("click mainMenu Play", "click CameraSwitcher1 PlayButton");
@@ -128,7 +128,7 @@ public class Menus : Play
 	}
 
 	[Fact]
-	public void J6_LevelTemplates()
+	public void LevelTemplates()
 	{
 		Launch("int UnLockedLevels=3");
 		Do("click mainMenu Play", "click CameraSwitcher1 PlayButton");
@@ -160,7 +160,7 @@ public class Menus : Play
 	}
 
 	[Fact]
-	public void J7_Briefing()
+	public void Briefing()
 	{
 		Launch();
 		Do("key 7");
